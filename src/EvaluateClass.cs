@@ -15,7 +15,11 @@ namespace ExpressionEvaluateClass
         {
             // Resetting the position lets Evaluate be called repeatedly on the same instance.
             pos = 0;
-            return GetPlusMinus();
+            double result = GetPlusMinus();
+            // Input left over after a whole expression (a space, a bracket) makes it invalid.
+            if (pos < expression.Length)
+                throw new System.Exception("Neplatný výraz!");
+            return result;
         }
         /// <summary>
         /// Vrací hodnotu součtu argumentů s ohledem na prioritu operací.

@@ -26,6 +26,7 @@ namespace ExpressionEvaluateClass.Tests
         [Xunit.InlineData("2+")]
         [Xunit.InlineData("-|2|")]
         [Xunit.InlineData("|2-5")]
+        [Xunit.InlineData("2 + 3")]
         public void Evaluate_InvalidExpression_Throws(string expression)
         {
             System.Exception error = Xunit.Assert.Throws<System.Exception>(() => new EvaluateClass(expression).Evaluate());
