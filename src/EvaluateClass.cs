@@ -114,7 +114,7 @@ namespace ExpressionEvaluateClass
                     pos++;
                     // Convert.ToInt32 rounds to the nearest even integer, so !(2.5) becomes 2!.
                     // Values outside the int range throw OverflowException.
-                    return CalculationLibrary.Calculations.Fact((double)System.Convert.ToInt32(x));
+                    return CalculationLibrary.Calculations.Fact(System.Convert.ToInt32(x));
                 }
             }
             return GetNumber();
